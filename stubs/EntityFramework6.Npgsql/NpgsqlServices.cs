@@ -1,6 +1,5 @@
-// Stand-in for the EntityFramework6.Npgsql package (the EF6 provider for PostgreSQL), which NuGet does not serve here:
-// it runs EF6 over the Npgsql package with a manifest of the model's four store types and writes PostgreSQL SQL
-// for the command trees that the model's jobs send.
+// Stand-in for the EntityFramework6.Npgsql package, the EF6 provider for PostgreSQL, which NuGet does not serve here:
+// EF6 over the Npgsql package, for the store types and command trees of this model's jobs.
 namespace Npgsql
 {
     using System;
@@ -75,9 +74,9 @@ namespace Npgsql
         public string Write(DbCommandTree tree) => tree switch
         {
             DbQueryCommandTree query => Sql(query.Query),
-            DbInsertCommandTree insert => $"INSERT INTO {From(insert.Target)} ({string.Join(",", insert.SetClauses.Select(clause => Column((DbSetClause)clause)))})" +
-                $" VALUES ({string.Join(",", insert.SetClauses.Select(clause => Sql(((DbSetClause)clause).Value)))}){Returning(insert.Returning)}",
-            DbUpdateCommandTree update => $"UPDATE {From(update.Target)} SET {string.Join(",", update.SetClauses.Select(clause => Column((DbSetClause)clause) + " = " + Sql(((DbSetClause)clause).Value)))}" +
+            DbInsertCommandTree insert => $"INSERT INTO {From(insert.Target)} ({string.Join(",", insert.SetClauses.Cast<DbSetClause>().Select(Column))})" +
+                $" VALUES ({string.Join(",", insert.SetClauses.Cast<DbSetClause>().Select(clause => Sql(clause.Value)))}){Returning(insert.Returning)}",
+            DbUpdateCommandTree update => $"UPDATE {From(update.Target)} SET {string.Join(",", update.SetClauses.Cast<DbSetClause>().Select(clause => Column(clause) + " = " + Sql(clause.Value)))}" +
                 $" WHERE {Sql(update.Predicate)}{Returning(update.Returning)}",
             DbDeleteCommandTree delete => $"DELETE FROM {From(delete.Target)} WHERE {Sql(delete.Predicate)}",
             DbFunctionCommandTree function => $"SELECT * FROM {function.EdmFunction.Name}({string.Join(",", function.Parameters.Select(parameter => "@" + parameter.Key))})",
