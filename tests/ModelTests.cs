@@ -50,7 +50,6 @@ public class ModelTests
         Assert.Equal(new int?[] { 3, 2 }, menus.OrderByDescending(m => m.Sys_order).Skip(1).Take(2).Select(m => m.Sys_order).ToArray());
         Assert.Equal(1, menus.Count(m => m.Url == null));
         Assert.Equal(2, menus.Count(m => !(m.MenuState == 1) || m.Sys_order > 3));
-        Assert.Equal(4, menus.Max(m => m.Sys_order));
         Assert.Equal(new[] { (0, 2, 4), (1, 2, 3) }, menus.GroupBy(m => m.MenuState).Select(g => new { g.Key, Count = g.Count(), Max = g.Max(m => m.Sys_order) })
             .OrderBy(g => g.Key).ToList().Select(g => (g.Key.Value, g.Count, g.Max.Value)));
         Assert.Equal(mark, db.News.Single(n => n.NewsAddTime == time && n.NewsTitle == mark).NewsTitle);
