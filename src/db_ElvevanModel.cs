@@ -24,8 +24,9 @@ namespace Model
         }
     
         public int NewsID { get; set; }
-        public string NewsTitle { get; set; }
-        public string NewsContent { get; set; }
+        private string newsTitle, newsContent;
+        public string NewsTitle { get { return newsTitle; } set { newsTitle = HttpUtility.HtmlDecode(value); } }
+        public string NewsContent { get { return newsContent; } set { newsContent = HttpUtility.HtmlDecode(value); } }
         public Nullable<System.DateTime> NewsAddTime { get; set; }
         public Nullable<int> TypeID { get; set; }
         public string NewsAccess { get; set; }
