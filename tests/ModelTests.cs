@@ -11,13 +11,14 @@ public class ModelTests
     public void RecordsAreAddedQueriedUpdatedAndRemoved()
     {
         var mark = Guid.NewGuid().ToString();
+        var title = mark + "&amp;";
         int id;
         using (var db = new db_ElvevanEntities())
         {
             db.Sys_User.Add(new Sys_User { UserAccount = mark, UserName = "O'Neil", CityID = 7, P_ID = 2, UserEntryTime = new DateTime(2026, 1, 2, 3, 4, 5) });
             db.Sys_User.Add(new Sys_User { UserAccount = mark, UserName = "Ann", CityID = 7, P_ID = 1 });
             db.SaveChanges();
-            db.Database.ExecuteSqlCommand("INSERT INTO News (NewsTitle, NewsContent) VALUES ({0}, '&lt;b&gt;')", mark + "&amp;");
+            db.Database.ExecuteSqlCommand("INSERT INTO News (NewsTitle, NewsContent) VALUES ({0}, '&lt;b&gt;')", title);
             id = db.Sys_User.Where(u => u.UserAccount == mark).OrderBy(u => u.P_ID).First().UserID;
         }
         using (var db = new db_ElvevanEntities())
@@ -33,7 +34,6 @@ public class ModelTests
             var users = db.Sys_User.Where(u => u.UserAccount == mark).ToList();
             Assert.Equal("Anna", Assert.Single(users).UserName);
             Assert.Equal((7, 1), (users[0].CityID, users[0].P_ID));
-            var title = mark + "&amp;";
             var news = db.News.Single(n => n.NewsTitle == title);
             Assert.Equal((mark + "&", "<b>"), (news.NewsTitle, news.NewsContent));
         }
