@@ -2,6 +2,7 @@
 # Stands in for the back end's database server: a local PostgreSQL with a fresh db_elvevan from src/db_ElvevanModel.sql.
 set -e
 dpkg -s postgresql >/dev/null 2>&1 || { apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y postgresql; }
+pg_isready -q || rm -f /var/run/postgresql/.s.PGSQL.*.lock
 pg_ctlcluster "$(ls /usr/lib/postgresql | sort -n | tail -1)" main start 2>/dev/null || true
 (cd / && su postgres -c "psql -q -c \"ALTER USER postgres PASSWORD 'postgres'\"")
 export PGPASSWORD=postgres
